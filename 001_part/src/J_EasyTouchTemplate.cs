@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class J_EasyTouchTemplate : MonoBehaviour
+{
+	/// <summary>
+	/// Empty placeholder; the class adds no behaviour of its own.
+	/// </summary>
+	public virtual void Main()
+	{
+	}
+
+}
