@@ -59,8 +59,7 @@ public class TouchLook : MonoBehaviour
 								{
 									delta = array[num].deltaPosition;
 									rotationZ = delta.x * sensitivityX * Time.deltaTime;
-									// Both branches give the same value, so invertX has no effect.
-									rotationZ = ((!invertX) ? (rotationZ * 1) : rotationZ);
+									rotationZ = ((!invertX) ? (rotationZ * 1) : (rotationZ * -1));
 									rotationX = delta.y * sensitivityY * Time.deltaTime;
 									rotationX = ((!invertY) ? (rotationX * -1) : rotationX);
 									if (!(transform.eulerAngles.y <= -180f))
