@@ -54,5 +54,7 @@ public class ReachingSpecificPoint : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(3f);
 		gameObject.GetComponent<AttackOnBuilding>().enabled=true;
+		// Hands over as restart_game and skip_scene do, so the walk no longer pulls the enemy back.
+		enabled=false;
 	}
 }
