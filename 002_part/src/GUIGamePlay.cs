@@ -146,10 +146,7 @@ public class GUIGamePlay: MonoBehaviour
 			this.goMissionFailed.SetActive (false);
 
 			goMissionComplete.SetActive (false);
-			
-			carpopup.SetActive(false);
-			
-			fightback.SetActive(false);
+			// The car and fight-back popups are left to their own timers, wait2 and wait3.
 			if(Enable_FirstPlayer.reach)
 			{
 				PlayerHealth.SetActive (true);
