@@ -9,6 +9,9 @@ public static class Levels
 	// The overlay the player sees, in the order it is listed.
 	public static readonly List<GameObject> Panels = new List<GameObject>();
 
+	// The frame at whose end the level was last built.
+	public static int builtAt;
+
 	public static void Register()
 	{
 		Host.AddLevel("mainmenu", MainMenu);
@@ -55,6 +58,7 @@ public static class Levels
 	static void MainMenu()
 	{
 		Panels.Clear();
+		builtAt = Host.frameCount;
 		new GameObject("Admob").AddComponent<GoogleMobileAdsDemoScript>();
 		GameObject menu = new GameObject("Menu");
 		menu.AddComponent<mainmenu>().Logo = Panel("Logo");
@@ -69,6 +73,7 @@ public static class Levels
 	static void ChangingEnemies()
 	{
 		Panels.Clear();
+		builtAt = Host.frameCount;
 		new GameObject("Admob").AddComponent<GoogleMobileAdsDemoScript>();
 		Make("Bank", 0f, 0f).AddComponent<Building_Names>().names = new[] { "Bank" };
 

@@ -11,9 +11,7 @@ using UnityEngine.UI;
 
 public static class Program
 {
-	static string shown, level;
-
-	static int loadedAt;
+	static string shown;
 
 	public static void Main(string[] args)
 	{
@@ -22,19 +20,19 @@ public static class Program
 		Levels.Register();
 		Application.LoadLevel("mainmenu");
 		Host.Frame(0f);
-		Show();
 		foreach (string step in args.Length > 0 ? args : new[] { "3", "PlayFunction", "30" })
 		{
 			if (float.TryParse(step, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
 			{
-				Host.Play(seconds, Show);
+				Host.Play(seconds, () => Show(false));
+				Show(true);
 			}
 			else if (step.StartsWith("drag:"))
 			{
 				float[] d = step.Substring(5).Split(',').Select(n => float.Parse(n, CultureInfo.InvariantCulture)).ToArray();
 				Console.WriteLine("> " + step);
 				Host.Frame(1f / 60f, new Touch { phase = TouchPhase.Moved, position = new Vector2(d[0], d[1]), deltaPosition = new Vector2(d[2], d[3]) });
-				Show();
+				Show(true);
 			}
 			else
 			{
@@ -51,24 +49,21 @@ public static class Program
 			MethodInfo method = b.GetType().GetMethod(button, Type.EmptyTypes);
 			if (method != null)
 			{
+				// A tap takes a frame.
 				method.Invoke(b, null);
-				Show();
+				Host.Frame(1f / 60f);
+				Show(true);
 				return;
 			}
 		}
 		Console.WriteLine("  no such button in this level");
 	}
 
-	// Prints what the player sees whenever it changes.
-	static void Show()
+	// Prints what the player sees after each step, and whenever it changes.
+	static void Show(bool always)
 	{
 		// A level just loaded has not run its first frame yet.
-		if (Host.level != level)
-		{
-			level = Host.level;
-			loadedAt = Host.frameCount;
-		}
-		if (Host.frameCount == loadedAt)
+		if (Host.frameCount == Levels.builtAt)
 		{
 			return;
 		}
@@ -82,7 +77,7 @@ public static class Program
 		{
 			now += "; enemies: " + GameObject.FindGameObjectsWithTag("enemy").Length + "; view: " + player.transform.eulerAngles.x.ToString("0") + " " + player.transform.eulerAngles.y.ToString("0");
 		}
-		if (now != shown)
+		if (always || now != shown)
 		{
 			Console.WriteLine("[" + Time.time.ToString("0.00") + "s] " + now);
 			shown = now;
