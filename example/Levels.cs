@@ -14,8 +14,17 @@ public static class Levels
 
 	public static void Register()
 	{
-		Host.AddLevel("mainmenu", MainMenu);
-		Host.AddLevel("Changing Enemies", ChangingEnemies);
+		Host.AddLevel("mainmenu", () => Build(MainMenu));
+		Host.AddLevel("Changing Enemies", () => Build(ChangingEnemies));
+	}
+
+	// What both levels share: a new overlay list, the load's frame, and the "Admob" object.
+	static void Build(System.Action level)
+	{
+		Panels.Clear();
+		builtAt = Host.frameCount;
+		new GameObject("Admob").AddComponent<GoogleMobileAdsDemoScript>();
+		level();
 	}
 
 	static GameObject Make(string name, float x, float z, string tag = "Untagged")
@@ -57,9 +66,6 @@ public static class Levels
 
 	static void MainMenu()
 	{
-		Panels.Clear();
-		builtAt = Host.frameCount;
-		new GameObject("Admob").AddComponent<GoogleMobileAdsDemoScript>();
 		GameObject menu = new GameObject("Menu");
 		menu.AddComponent<mainmenu>().Logo = Panel("Logo");
 		menu.AddComponent<AdmobScriptForUseNativ>();
@@ -72,9 +78,6 @@ public static class Levels
 
 	static void ChangingEnemies()
 	{
-		Panels.Clear();
-		builtAt = Host.frameCount;
-		new GameObject("Admob").AddComponent<GoogleMobileAdsDemoScript>();
 		Make("Bank", 0f, 0f).AddComponent<Building_Names>().names = new[] { "Bank" };
 
 		// The player stands near the bank, inside the zones that spawn and wake enemies.

@@ -67,7 +67,7 @@ public static class Program
 		{
 			return;
 		}
-		string now = "level \"" + Host.level + "\"; showing: " + string.Join(", ", Levels.Panels.Where(p => p.activeSelf).Select(p => p.GetComponent<Slider>() ? p.name + " " + p.GetComponent<Slider>().value : p.name));
+		string now = "level \"" + Host.level + "\"; showing: " + string.Join(", ", Levels.Panels.Where(p => p.activeSelf).Select(p => p.GetComponent<Slider>() is Slider slider ? p.name + " " + slider.value : p.name));
 		if (GUI.drawn.Count > 0)
 		{
 			now += "; drawn: " + string.Join(", ", GUI.drawn);
