@@ -178,6 +178,18 @@ public class MissionTests : Level
 		Play(0.05f);
 		Assert.False(AttackOnBuilding.attackOn);
 		Assert.InRange(Vector3.Distance(walker.transform.position + walker.transform.forward * 30f, Find("Bank").transform.position), 0f, 0.5f);
+
+		// A building that comes after the attack starts is found a second later.
+		Load("Changing Enemies");
+		walker = Find("Terrorist 2");
+		GameObject bank = Find("Bank");
+		bank.name = "Bank site";
+		Until(() => Attacking(walker));
+		Vector3 waiting = walker.transform.position;
+		Play(0.5f);
+		Assert.Equal(waiting, walker.transform.position);
+		bank.name = "Bank";
+		Until(() => AttackOnBuilding.attackOn);
 	}
 
 	[Fact]

@@ -15,11 +15,11 @@ public class Runtime_Attack : MonoBehaviour
 	void Start () 
 	{
 		distance = 0;
-		// Looks objects up by exact name. Start throws if the player or the object named by
-		// Building_Names.buildingName is missing; FindNow looks again after 1 second.
+		// Looks objects up by exact name. Start throws if the player is missing; if the object
+		// named by Building_Names.buildingName is missing, FindNow looks again after 1 second.
 		player = GameObject.Find ("!!!FPS Player").transform;
 		Debug.Log (Building_Names.buildingName);
-		building = GameObject.Find (Building_Names.buildingName).transform;
+		FindNow ();
 		Invoke ("FindNow", 1f);
 		attackOn = false;
 	}
@@ -34,7 +34,7 @@ public class Runtime_Attack : MonoBehaviour
 	
 	void Update () 
 	{
-		if (!GUIGamePlay.gameover) {
+		if (!GUIGamePlay.gameover && building) {
 			distance = (transform.position - building.position).magnitude;
 			// Runs at 15 units per second until within 30 units, then faces and shoots the
 			// building.
