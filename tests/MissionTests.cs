@@ -130,6 +130,8 @@ public class MissionTests : Level
 		Overlay.PickFunction();
 		Play(0.05f);
 		Assert.Equal(75f, health.healthSlider.value);
+		health.TakeDamage(10);
+		Assert.Equal(65f, health.healthSlider.value);
 	}
 
 	[Fact]

@@ -47,8 +47,7 @@ public class Player_Health : MonoBehaviour
 
     void Update()
 	{
-		// Either the static value or the slider reaching 0 ends the mission. Pickups raise only
-		// the slider, so the two can differ.
+		// Either the static value or the slider reaching 0 ends the mission.
 		if (currentHealth <= 0 || healthSlider.value<=0) {
 			GUIGamePlay.gameover = true;
 		}
@@ -67,9 +66,11 @@ public class Player_Health : MonoBehaviour
         {
             Debug.Log(healthSlider.value);
 
-            // Adds 25 to the slider, clamped to its maximum. The flag is cleared so each pickup
-            // counts once.
+            // Adds 25 to the slider, clamped to its maximum, and currentHealth takes the new value.
+            // The flag is cleared so each pickup counts once.
             healthSlider.value += 25;
+
+            currentHealth = (int)healthSlider.value;
 
             HealthPickup.healthadded = false;
 
