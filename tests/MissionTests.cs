@@ -301,6 +301,17 @@ public class MissionTests : Level
 		player.position = new Vector3(0f, 0f, -10f);
 		Play(0.05f);
 		Assert.Equal("272", GUI.drawn[0]);
+
+		// A bonus right after one ends, and again during it, lasts four seconds from the latest.
+		player.position = new Vector3(0f, 0f, 16f);
+		Play(0.05f);
+		player.position = new Vector3(0f, 0f, -10f);
+		Play(3f);
+		player.position = new Vector3(0f, 0f, 16f);
+		Play(0.05f);
+		player.position = new Vector3(0f, 0f, -10f);
+		Play(0.05f);
+		Assert.InRange(Until(() => !score.doublescore), 3.9f, 4f);
 	}
 
 	[Fact]

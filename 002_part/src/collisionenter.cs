@@ -16,8 +16,9 @@ public class collisionenter : MonoBehaviour {
 
 
         if (col.gameObject.tag == "Player")  {
-            // score clears this flag four seconds after its bonus starts.
+            // score clears this flag four seconds after the latest trigger.
             score.doublescore = true;
+            score.bonusStart = Time.time;
             Debug.Log ("adsfadsf");
         }
     }

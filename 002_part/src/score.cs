@@ -7,6 +7,8 @@ public class score : MonoBehaviour {
     private Vector3 lastPosition;
     private float scorecount;
     public static bool doublescore = false;
+    // Time of the latest bonus trigger, set by collisionenter.
+    public static float bonusStart;
 
 	// Use this for initialization
 	void Start () {
@@ -22,8 +24,8 @@ public class score : MonoBehaviour {
         if (doublescore) {
             // Bonus multiplies this frame's movement by 10: moving 0.5 units adds 5.
             distanceTravelled += Vector3.Distance (transform.position, lastPosition)*10;
-            // A coroutine starts every bonus frame; the first clears the flag four seconds after
-            // the bonus began.
+            // A coroutine starts every bonus frame; each waits until four seconds after the latest
+            // trigger, so together they clear the flag then.
             StartCoroutine (WaitFortime ());
         } else {
             distanceTravelled += Vector3.Distance(transform.position, lastPosition);
@@ -39,7 +41,8 @@ public class score : MonoBehaviour {
     }
 
     IEnumerator WaitFortime() {
-        yield return new WaitForSeconds (4.0f);
+        while (Time.time < bonusStart + 4.0f)
+            yield return null;
         doublescore = false;
 
 
