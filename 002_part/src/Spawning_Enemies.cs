@@ -29,8 +29,8 @@ public class Spawning_Enemies : MonoBehaviour
 			{
 				// Prefab i spawns i*4 along x and i*8 along z from the player, at height 0.078.
 				// For example, index 2 lands 8 and 16 units off.
-				Instantiate(terrorists[i],new Vector3(player.transform.position.x+i*4,0.078f,player.transform.position.z+i*8), Quaternion.identity);
-				terrorists[i].transform.LookAt(building);				
+				GameObject terrorist = Instantiate(terrorists[i],new Vector3(player.transform.position.x+i*4,0.078f,player.transform.position.z+i*8), Quaternion.identity);
+				terrorist.transform.LookAt(building);				
 				spottedno = 1;
 			}
 			// Disabling the trigger makes one entry spawn one wave. It is re-enabled after 10
