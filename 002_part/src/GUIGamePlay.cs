@@ -75,9 +75,10 @@ public class GUIGamePlay: MonoBehaviour
 		// null and this line throws.
 		GameObject.Find ("Admob").GetComponent<GoogleMobileAdsDemoScript> ().RequestInterstitial ();
 		Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID", false);
+		GameObject[] enemies = GameObject.FindGameObjectsWithTag ("enemy");
 		for (int i = 0; i<terrorist.Length; i++) 
 		{
-			terrorist[i] = GameObject.FindGameObjectWithTag ("enemy");
+			terrorist[i] = i < enemies.Length ? enemies[i] : null;
 		}
 		this.goGamePause.SetActive (false);
 		this.goMissionFailed.SetActive (false);
