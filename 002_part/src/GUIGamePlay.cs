@@ -280,8 +280,7 @@ public class GUIGamePlay: MonoBehaviour
 	{
 		if (Advertisement.IsReady ()) {
 			Advertisement.Show();
-		} else
-			Advertisement.Show();
+		}
 		// A time scale of 0 also freezes WaitForSeconds timers and movement based on
 		// Time.deltaTime. ResumeFunction restores 1.
 		Time.timeScale = 0f;
