@@ -9,6 +9,7 @@ public class score : MonoBehaviour {
     public static bool doublescore = false;
     // Time of the latest bonus trigger, set by collisionenter.
     public static float bonusStart;
+    private bool timing;
 
 	// Use this for initialization
 	void Start () {
@@ -24,9 +25,11 @@ public class score : MonoBehaviour {
         if (doublescore) {
             // Bonus multiplies this frame's movement by 10: moving 0.5 units adds 5.
             distanceTravelled += Vector3.Distance (transform.position, lastPosition)*10;
-            // A coroutine starts every bonus frame; each waits until four seconds after the latest
-            // trigger, so together they clear the flag then.
-            StartCoroutine (WaitFortime ());
+            // One timer runs per bonus; it clears the flag four seconds after the latest trigger.
+            if (!timing) {
+                timing = true;
+                StartCoroutine (WaitFortime ());
+            }
         } else {
             distanceTravelled += Vector3.Distance(transform.position, lastPosition);
         }
@@ -44,6 +47,7 @@ public class score : MonoBehaviour {
         while (Time.time < bonusStart + 4.0f)
             yield return null;
         doublescore = false;
+        timing = false;
 
 
     }
