@@ -20,7 +20,7 @@ public class TouchLook : MonoBehaviour
 
 	private Vector2 delta;
 
-	private float rotationZ;
+	private float rotationY;
 
 	private float rotationX;
 
@@ -42,44 +42,43 @@ public class TouchLook : MonoBehaviour
 		{
 			if (Input.touches.Length > 0)
 			{
-				int num = 0;
-				Touch[] array = Input.touches;
-				int num2 = array.Length;
-				while (num < num2)
+				int i = 0;
+				Touch[] touches = Input.touches;
+				while (i < touches.Length)
 				{
-					if (array[num].phase == TouchPhase.Moved)
+					if (touches[i].phase == TouchPhase.Moved)
 					{
 						// All three GUITextures must be assigned, or HitTest throws on the first
 						// moved touch.
-						if (!disable_Touchlook_Rect.HitTest(array[num].position, null))
+						if (!disable_Touchlook_Rect.HitTest(touches[i].position, null))
 						{
-							if (!disable_shootButton.HitTest(array[num].position, null))
+							if (!disable_shootButton.HitTest(touches[i].position, null))
 							{
-								if (!disable_zoomButton.HitTest(array[num].position, null))
+								if (!disable_zoomButton.HitTest(touches[i].position, null))
 								{
-									delta = array[num].deltaPosition;
-									rotationZ = delta.x * sensitivityX * Time.deltaTime;
-									rotationZ = ((!invertX) ? (rotationZ * 1) : (rotationZ * -1));
+									delta = touches[i].deltaPosition;
+									rotationY = delta.x * sensitivityX * Time.deltaTime;
+									rotationY = ((!invertX) ? rotationY : (rotationY * -1));
 									rotationX = delta.y * sensitivityY * Time.deltaTime;
 									rotationX = ((!invertY) ? (rotationX * -1) : rotationX);
 									if (!(transform.eulerAngles.y <= -180f))
 									{
 										if (!(transform.eulerAngles.y >= 180f))
 										{
-											transform.localEulerAngles = transform.localEulerAngles + new Vector3(rotationX, rotationZ, 0f);
+											transform.localEulerAngles = transform.localEulerAngles + new Vector3(rotationX, rotationY, 0f);
 										}
 									}
 									// Pitch between 45 and 315 skips this add; in-range touches
 									// can apply the delta more than once per frame.
 									if (transform.eulerAngles.x <= 45f || !(transform.eulerAngles.x < 315f))
 									{
-										transform.localEulerAngles = transform.localEulerAngles + new Vector3(rotationX, rotationZ, 0f);
+										transform.localEulerAngles = transform.localEulerAngles + new Vector3(rotationX, rotationY, 0f);
 									}
 									if (!(transform.eulerAngles.x <= -180f))
 									{
 										if (!(transform.eulerAngles.x >= 180f))
 										{
-											transform.localEulerAngles = transform.localEulerAngles + new Vector3(rotationX, rotationZ, 0f);
+											transform.localEulerAngles = transform.localEulerAngles + new Vector3(rotationX, rotationY, 0f);
 										}
 									}
 									// Pitch landing between 180 and 315 is snapped to 315.1, just
@@ -88,9 +87,8 @@ public class TouchLook : MonoBehaviour
 									{
 										if (!(transform.eulerAngles.x <= 180f))
 										{
-											float x = 315.1f;
 											Vector3 eulerAngles = transform.eulerAngles;
-											eulerAngles.x = x;
+											eulerAngles.x = 315.1f;
 											transform.eulerAngles = eulerAngles;
 										}
 									}
@@ -98,7 +96,7 @@ public class TouchLook : MonoBehaviour
 							}
 						}
 					}
-					num++;
+					i++;
 				}
 			}
 		}
