@@ -48,11 +48,11 @@ public class SmoothFollow : MonoBehaviour
 		// Adds 0.35 per frame plus deltaTime, so orbit speed depends on frame rate; at 60 fps that
 		// is about 22 degrees per second.
 		x += 0.35f + Time.deltaTime;
-		Quaternion quaternion = Quaternion.Euler(42f, x, 0f);
+		Quaternion rotation = Quaternion.Euler(42f, x, 0f);
 		// Fixed 42-degree pitch; the camera sits distance units behind target along that rotation.
-		Vector3 vector = quaternion * new Vector3(0f, 0f, -distance) + target.position;
-		transform.rotation = quaternion;
-		transform.position = vector;
+		Vector3 position = rotation * new Vector3(0f, 0f, -distance) + target.position;
+		transform.rotation = rotation;
+		transform.position = position;
 	}
 
 	public virtual void Main()

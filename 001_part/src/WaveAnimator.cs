@@ -12,12 +12,12 @@ public class WaveAnimator : MonoBehaviour
 	{
 		// Reading material creates a per-renderer material instance, so each object animates its
 		// waves independently.
-		Vector4 vector = GetComponent<Renderer>().material.GetVector("_WaveAndDistance");
-		float w = vector.w;
+		Vector4 waveAndDistance = GetComponent<Renderer>().material.GetVector("_WaveAndDistance");
+		float w = waveAndDistance.w;
 		// Offsets grow by a random share of 0.1·w per second, so w = 0 freezes the wave.
-		vector.x += Time.deltaTime * 0.1f * w * UnityEngine.Random.value;
-		vector.y -= Time.deltaTime * 0.1f * w * UnityEngine.Random.value;
-		GetComponent<Renderer>().material.SetVector("_WaveAndDistance", new Vector4(vector.x, vector.y, vector.z, vector.w));
+		waveAndDistance.x += Time.deltaTime * 0.1f * w * UnityEngine.Random.value;
+		waveAndDistance.y -= Time.deltaTime * 0.1f * w * UnityEngine.Random.value;
+		GetComponent<Renderer>().material.SetVector("_WaveAndDistance", waveAndDistance);
 	}
 
 	public virtual void Main()
