@@ -147,7 +147,8 @@ public class GUIGamePlay: MonoBehaviour
 			this.goMissionFailed.SetActive (false);
 
 			goMissionComplete.SetActive (false);
-			// The car and fight-back popups are left to their own timers, wait2 and wait3.
+			// The car and fight-back popups are left to their own timers, waitForCarPopup and
+			// waitForFightbackPopup.
 			if(Enable_FirstPlayer.reach)
 			{
 				PlayerHealth.SetActive (true);
@@ -231,32 +232,33 @@ public class GUIGamePlay: MonoBehaviour
 			fightback.SetActive(false);
 		}
 
-		// ReachingSpecificPoint keeps showpopup true while an enemy walks. A new wait coroutine
-		// therefore starts every frame until the first one sets gathered, 10 seconds later.
+		// ReachingSpecificPoint keeps showpopup true while an enemy walks. A new
+		// waitForGatheredPopup coroutine therefore starts every frame until the first one sets
+		// gathered, 10 seconds later.
 		if (ReachingSpecificPoint.showpopup&& !gathered) {
 			enemygathered.SetActive (true);
-			StartCoroutine (wait ());
+			StartCoroutine (waitForGatheredPopup ());
 		}
-		// While InputControl.add stays true, a new wait1 starts each frame until added is set 3
-		// seconds later.
+		// While InputControl.add stays true, a new waitForHealthPopup starts each frame until added
+		// is set 3 seconds later.
 		if (InputControl.add && !added) {
 			HealthAdded.SetActive (true);
-			StartCoroutine(wait1());
+			StartCoroutine(waitForHealthPopup());
 		}
 		// The flag is cleared at once, so each request opens one popup and starts one 15-second
 		// timer.
 		if (test.carpopup) {
 			test.carpopup = false;
 			carpopup.SetActive (true);
-			StartCoroutine (wait2 ());
+			StartCoroutine (waitForCarPopup ());
 		}
 		if (Enable_FirstPlayer.fightback) {
 			Enable_FirstPlayer.fightback = false;
-			// This popup shows only while added is false. Any of wait1, wait2, wait3 or a pause
-			// sets added and suppresses it from then on.
+			// This popup shows only while added is false. Any of waitForHealthPopup, waitForCarPopup,
+			// waitForFightbackPopup or a pause sets added and suppresses it from then on.
 			if (!added) {
 				fightback.SetActive (true);
-				StartCoroutine (wait3 ());
+				StartCoroutine (waitForFightbackPopup ());
 			}
 		}
 	}
@@ -397,7 +399,7 @@ public class GUIGamePlay: MonoBehaviour
 		enemygathered.SetActive (false);
 	}
 
-	IEnumerator wait()
+	IEnumerator waitForGatheredPopup()
 	{
 		yield return new WaitForSeconds(10f);
 		enemygathered.SetActive (false);
@@ -405,21 +407,21 @@ public class GUIGamePlay: MonoBehaviour
 		gathered = true;
 	}
 
-	IEnumerator wait1()
+	IEnumerator waitForHealthPopup()
 	{
 		yield return new WaitForSeconds(3f);
 		HealthAdded.SetActive (false);
 		added = true;
 	}
 
-	IEnumerator wait2()
+	IEnumerator waitForCarPopup()
 	{
 		yield return new WaitForSeconds(15f);
 		carpopup.SetActive(false);
 		added = true;
 	}
 
-	IEnumerator wait3()
+	IEnumerator waitForFightbackPopup()
 	{
 		yield return new WaitForSeconds(3f);
 		fightback.SetActive(false);
