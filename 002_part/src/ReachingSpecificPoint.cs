@@ -32,8 +32,8 @@ public class ReachingSpecificPoint : MonoBehaviour {
                 if (distance >= 1f)
                 {
                     GetComponent<Animation>().Play("Walk_Rifle");
-                    var targetRotation = specific_point.position - transform.position;
-                    transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(targetRotation), rotationSpeed * Time.deltaTime);
+                    var targetDirection = specific_point.position - transform.position;
+                    transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(targetDirection), rotationSpeed * Time.deltaTime);
                     transform.position += transform.forward * movingSpeed * Time.deltaTime;
                     // showpopup is static, so any walking enemy raises the overlay popup.
                     showpopup = true;

@@ -5,7 +5,7 @@ public class Runtime_Attack : MonoBehaviour
 	public Transform player;	
 	public Transform building;
 	float distance;
-	float distance1;
+	float distanceToPlayer;
 	public static bool attackOn = false;
 	int number;
 	int indexOfBuild;
@@ -40,8 +40,8 @@ public class Runtime_Attack : MonoBehaviour
 			// building.
 			if (distance >= 30) {
 				GetComponent<Animation>().Play("Run_Rifle");
-				var targetRotation = building.position - transform.position;
-				transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (targetRotation), rotationSpeed * Time.deltaTime);
+				var targetDirection = building.position - transform.position;
+				transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (targetDirection), rotationSpeed * Time.deltaTime);
 				transform.position += transform.forward * 15f * Time.deltaTime;
 			} else {
 				transform.LookAt(building);
@@ -52,11 +52,11 @@ public class Runtime_Attack : MonoBehaviour
 			// every instance.
 			if(attackOn)
 				{
-					distance1 = (player.position - transform.position).magnitude;
-					Debug.Log(distance1);
+					distanceToPlayer = (player.position - transform.position).magnitude;
+					Debug.Log(distanceToPlayer);
 					// Beyond 20 units the flag is cleared, but any enemy still within 30 units of
 					// the building sets it again on its next frame.
-					if(distance1<=20)
+					if(distanceToPlayer<=20)
 					{
 						transform.LookAt(player);
 						GetComponent<Animation> ().Play ("Shot_Rifle");
