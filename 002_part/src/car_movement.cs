@@ -40,7 +40,6 @@ public class car_movement : MonoBehaviour {
                 // Drives along its own forward axis at 30 units per second, not steered toward
                 // point1, and halts within 5 units.
                 if (distance >= 5.0f) {
-                    Vector3 direction = point1.position - transform.position;
                     transform.position += transform.forward * 30 * Time.deltaTime;
 
                 } else {
